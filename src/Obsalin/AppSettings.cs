@@ -114,8 +114,8 @@ namespace Obsalin
     {
       Username = "";
       Password = "";
-      PhoneFormat = Module1.SERT("", 590558308);
-      FilterPhoneInitial = Module1.SERT("\uf22e\uf22d\uf224", 393605654);
+      PhoneFormat = Module1.ALLEBEX("", 590558308);
+      FilterPhoneInitial = Module1.ALLEBEX("\uf22e\uf22d\uf224", 393605654);
       IsSaveOnlyHasPhone = false;
       IntervalListMin = 1;
       IntervalListMax = 5;
@@ -123,7 +123,7 @@ namespace Obsalin
       IntervalNextPageMax = 5;
       IntervalDetailMin = 1;
       IntervalDetailMax = 5;
-      FilterUrls = Module1.SERT("", 618962792);
+      FilterUrls = Module1.ALLEBEX("", 618962792);
     }
   }
 }
