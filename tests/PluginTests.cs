@@ -64,7 +64,7 @@ public class PluginTests : IClassFixture<Site>
         var plugin = NewPlugin(site.Url);
         var cfg = plugin.FrmPlugin.Session.Cfg;
         cfg.IsSaveOnlyHasPhone = true;
-        cfg.FilterPhoneInitial = "8";
+        cfg.FilterPhoneInitial = "9, 8;";
         cfg.PhoneFormat = "+62";
         var session = Run(plugin);
         Assert.Equal(new[] { "101 Budi +6281234567890 Helm Motor", "104 Dewi +6285612345678 Kamera Mirrorless" },
@@ -72,7 +72,7 @@ public class PluginTests : IClassFixture<Site>
         Assert.Equal((2, 1, 3), (session.JmlInsert, session.JmlUpdate, session.JmlIgnored));
         var logs = string.Join("\n", session.Logs.Select(l => l.Text));
         Assert.Contains("Sepeda Lipat: seller has no phone", logs);
-        Assert.Contains("Laptop Bekas: phone +62 21 5550123 starts with none of 8", logs);
+        Assert.Contains("Laptop Bekas: phone +62 21 5550123 starts with none of 9, 8;", logs);
         Assert.Contains("Meja Kayu: seller can't be read", logs);
     }
 

@@ -35,8 +35,10 @@ namespace Obsalin
             Size = new System.Drawing.Size(800, 500);
             targetLimit.Value = Session.TargetLimit;
             targetLimit.ValueChanged += (s, e) => Session.TargetLimit = (int)targetLimit.Value;
+            var setting = new Button { Text = "Setting", AutoSize = true };
+            setting.Click += (s, e) => { using (var dialog = new FrmShopeeCoIdXSetting(Session.Cfg)) dialog.ShowDialog(); };
             var top = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
-            top.Controls.AddRange(new Control[] { new Label { Text = "Target limit", AutoSize = true }, targetLimit, status });
+            top.Controls.AddRange(new Control[] { setting, new Label { Text = "Target limit", AutoSize = true }, targetLimit, status });
             Controls.AddRange(new Control[] { grid, logs, top });
             timer.Tick += (s, e) => { if (Session.LastUpdate != shownUpdate) ShowSession(); };
             Disposed += (s, e) => timer.Dispose();
@@ -138,7 +140,7 @@ namespace Obsalin
             var digits = new string(phone.Where(char.IsDigit).ToArray());
             var national = digits.StartsWith("62") ? digits.Substring(2) : digits.StartsWith("0") ? digits.Substring(1) : digits;
             var cfg = Session.Cfg;
-            var initials = (cfg.FilterPhoneInitial ?? "").Split(',').Select(i => i.Trim()).Where(i => i != "").ToList();
+            var initials = cfg.FilterPhoneInitial.Split(',', ';').Select(i => i.Trim()).Where(i => i != "").ToList();
             if (cfg.IsSaveOnlyHasPhone && phone == "")
                 Ignore(item, "seller has no phone");
             else if (initials.Count > 0 && !initials.Any(national.StartsWith))

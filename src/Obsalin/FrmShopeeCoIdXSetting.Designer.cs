@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Sunny.UI;
 
 namespace Obsalin
@@ -22,5 +23,46 @@ namespace Obsalin
         public static string Marker16() => "xb40b0806fa9e569bd90454xxedf560e";
         public static string Marker17() => "bd22e224e885f8de829cd284823fc6f1";
         public static string Marker18() => "x205x590x6bafd6be75bcxae0266b3da";
+
+        internal readonly TextBox txtUsername = new TextBox();
+        internal readonly TextBox txtPassword = new TextBox { UseSystemPasswordChar = true };
+        internal readonly TextBox txtPhoneFormat = new TextBox();
+        internal readonly TextBox txtFilterPhoneInitial = new TextBox();
+        internal readonly CheckBox chkIsSaveOnlyHasPhone = new CheckBox();
+        internal readonly NumericUpDown numIntervalListMin = new NumericUpDown();
+        internal readonly NumericUpDown numIntervalListMax = new NumericUpDown();
+        internal readonly NumericUpDown numIntervalNextPageMin = new NumericUpDown();
+        internal readonly NumericUpDown numIntervalNextPageMax = new NumericUpDown();
+        internal readonly NumericUpDown numIntervalDetailMin = new NumericUpDown();
+        internal readonly NumericUpDown numIntervalDetailMax = new NumericUpDown();
+        internal readonly TextBox txtFilterUrls = new TextBox { Multiline = true, Height = 120, ScrollBars = ScrollBars.Both, WordWrap = false };
+
+        private void InitializeComponent()
+        {
+            Text = "Setting";
+            ClientSize = new System.Drawing.Size(520, 520);
+            var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true };
+            table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+            table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+            var inputs = new (string Label, Control Input)[]
+            {
+                ("Username", txtUsername), ("Password", txtPassword), ("Phone format", txtPhoneFormat),
+                ("Phone initials (a,b)", txtFilterPhoneInitial), ("Save only with phone", chkIsSaveOnlyHasPhone),
+                ("List interval min (s)", numIntervalListMin), ("List interval max (s)", numIntervalListMax),
+                ("Next page interval min (s)", numIntervalNextPageMin), ("Next page interval max (s)", numIntervalNextPageMax),
+                ("Detail interval min (s)", numIntervalDetailMin), ("Detail interval max (s)", numIntervalDetailMax),
+                ("Filter URLs (one a line)", txtFilterUrls)
+            };
+            foreach (var (label, input) in inputs)
+            {
+                input.Dock = DockStyle.Fill;
+                if (input is NumericUpDown number)
+                    number.Maximum = int.MaxValue;
+                table.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left });
+                table.Controls.Add(input);
+            }
+            Controls.Add(table);
+            table.BringToFront();
+        }
     }
 }
