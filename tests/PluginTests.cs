@@ -109,7 +109,7 @@ public class PluginTests : IClassFixture<Site>
     {
         var plugin = NewPlugin(site.Url);
         var session = plugin.FrmPlugin.Session;
-        session.Cfg.IntervalDetailMin = session.Cfg.IntervalDetailMax = 1;
+        session.Cfg.IntervalDetailMin = session.Cfg.IntervalDetailMax = 2;
         plugin.Start();
         Assert.True(SpinWait.SpinUntil(() => session.Results.Count == 1, 10000));
         plugin.Start();
