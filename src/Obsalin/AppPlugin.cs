@@ -3,8 +3,6 @@
  * the account's working form.
  */
 using System.Threading.Tasks;
-using System.Windows.Forms;
-using Obsalin;
 using Obsalin.Shared;
 
 namespace Obsalin
@@ -25,9 +23,9 @@ namespace Obsalin
 
         public string Name()
         {
-            var type = Module1.ALLEBEX("뽓", 1697169274);
+            var separator = Module1.ALLEBEX("뽓", 1697169274);
             // Joins Code, a fixed separator from ALLEBEX, then Id.
-            return Account.Code + type + Account.Id;
+            return Account.Code + separator + Account.Id;
         }
 
         public FrmTemplate PluginForm()
