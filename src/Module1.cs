@@ -3,9 +3,7 @@
  * callers from its own assembly; the other pair cycles through a string key. Because XOR undoes
  * itself, Encrypt and Decrypt do the same work and each reverses the other.
  */
-using System.Linq;
 using System.Text;
-using System.Windows.Forms;
 
 internal class Module1
 {
@@ -60,8 +58,6 @@ internal class Module1
     {
         int index = 0;
 
-        char decoded;
-
         StringBuilder builder = new StringBuilder();
         while (index < text.Length)
         {
@@ -69,8 +65,7 @@ internal class Module1
             int keyIndex = index % key.Length;
             uint keyChar = key[keyIndex];
             // This is the same XOR as Encrypt, so Decrypt(Encrypt(t, k), k) returns t.
-            decoded = (char)(current ^ keyChar);
-            builder.Append(decoded);
+            builder.Append((char)(current ^ keyChar));
             index++;
         }
         return builder.ToString();
